@@ -1,0 +1,43 @@
+using UnityEngine;
+ 
+public class SetRenderQueue: MonoBehaviour 
+{ 
+	public int renderQueue; 
+	Material mMat; 
+	Renderer ren; 
+	 
+	void  Start() 
+	{ 
+		ren = GetComponent<Renderer>();
+		if (ren == null) 
+		{ 
+			ParticleSystem ps = GetComponent<ParticleSystem>();
+			if (ps != null) 
+			{ 
+				ren = ps.GetComponent<Renderer>();  
+			} 
+		} 
+	} 
+	
+	/// <summary>
+	/// Each frame applies renderQueue to a copy of the shared material, so the shared material is
+	/// left unchanged.
+	/// </summary>
+	void Update() 
+	{ 
+		if (ren != null) 
+		{ 
+			mMat = new Material(ren.sharedMaterial); 
+			mMat.renderQueue = renderQueue; 
+			ren.material = mMat; 
+		} 
+	}
+
+	void OnDestroy() 
+	{ 
+		if (mMat != null) 
+		{ 
+			Destroy(mMat); 
+		} 
+	}
+}
