@@ -156,7 +156,7 @@ public class DailyBonusZalvoVo : MonoBehaviour {
 	void UnlockDailyBonusItems(){
 		int currentIndex = PlayerPrefs.GetInt(Daily_Bonus_Index);
 
-		if(currentIndex < DBitemsCount){
+		if(currentIndex <= DBitemsCount){
 			for(int i = 0; i < currentIndex; i++){
 				dailyBonusItems[i].isLocked = false;
 			}

@@ -207,7 +207,7 @@ public class FinalScreen : BasePanel
             dogAddOn.gameObject.transform.localPosition = GameManager.Instance.addOnPosition;
         }
            
-        EmitCelebrationParticle.Instance.EmitTheParticles();
+        EmitShineParticles.Instance.EmitTheParticles();
 
 
         // Banner is hidden before the game-over ad is requested so both are not on screen at once.

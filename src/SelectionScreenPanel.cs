@@ -315,7 +315,7 @@ public class SelectionScreenPanel : BasePanel
             {
                 Singleton<SoundManager>.Instance.PlaydogSound();
             }
-						EmitSlectionParticle.Instance.EmitTheParticles ();
+						EmitShineParticles.Instance.EmitTheParticles ();
             // 1.5s delay lets the sound and particles play before the spa panel is pushed.
             Invoke("SwitchPanel",1.5f);
 		}

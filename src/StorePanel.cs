@@ -75,6 +75,8 @@ public class StorePanel : BasePanel
 
 	public void OnRestoreButtonClicked()
 	{
-		
+		Singleton<SoundManager> .Instance.PlayButtonSound ();
+		GameNavigationController.Instance.PopMenu();
+		Singleton<InAppPurchases>.Instance.restorePurchases ();
 	}
 }
