@@ -53,7 +53,7 @@ public static class Commands
 			.FirstOrDefault(t => t != null && t.handler == handler && (t.argument == argument || (t.argument == null && t.gameObject.name == argument)));
 		if (target == null)
 		{
-			Console.WriteLine("No button of " + TopPanel().name + " calls " + handler + " " + argument);
+			Console.WriteLine(("No button of " + TopPanel().name + " calls " + handler + " " + argument).TrimEnd());
 		}
 		else if (target.GetComponent<UIButton>() != null && !target.GetComponent<UIButton>().isEnabled)
 		{
