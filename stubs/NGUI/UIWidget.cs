@@ -7,7 +7,6 @@ public class UIWidget : MonoBehaviour
 	public enum AspectRatioSource
 	{
 		Free,
-		BasedOnWidth,
 		BasedOnHeight,
 	}
 

@@ -9,20 +9,16 @@ namespace KidozSDK
 		public enum BANNER_POSITION
 		{
 			TOP,
-			BOTTOM,
 		}
 
 		public enum PANEL_TYPE
 		{
-			TOP,
 			BOTTOM,
 		}
 
 		public enum HANDLE_POSITION
 		{
 			START,
-			CENTER,
-			END,
 		}
 
 		public static event Action onRewardedDone;

@@ -7,7 +7,6 @@ public static class UnityLocalNotification
 	public enum NotificationExecuteMode
 	{
 		Inexact,
-		Exact,
 	}
 
 	public static void SendNotification(int id, long delay, string title, string message, Color32 bgColor, bool sound, bool vibrate, bool lights, string bigIcon, NotificationExecuteMode executeMode)

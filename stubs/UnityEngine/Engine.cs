@@ -35,7 +35,6 @@ namespace UnityEngine
 		{
 			now += deltaTime;
 			Time.deltaTime = deltaTime;
-			Time.time = (float)now;
 			List<MonoBehaviour> unstarted;
 			while ((unstarted = Running().Where(b => !b.started).ToList()).Count > 0)
 			{

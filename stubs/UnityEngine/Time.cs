@@ -1,10 +1,8 @@
-// Stand-in for UnityEngine.Time: the engine's clock, moved on by Engine.Frame.
+// Stand-in for UnityEngine.Time: the length of the current frame, set by Engine.Frame.
 namespace UnityEngine
 {
 	public static class Time
 	{
-		public static float time;
-
 		public static float deltaTime;
 	}
 }
