@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -18,11 +17,8 @@ public class StoreTests
 		Assert.True(store.buyButton.isEnabled);
 		Assert.Equal("Watch is disabled\n", game.Do("tap OnItemClicked 2"));
 
-		foreach (BaseItem item in game.Manager.characterList.Values.Concat(game.Manager.glassesList.Values).Concat(game.Manager.hatsList.Values).Concat(game.Manager.bowsList.Values).Concat(game.Manager.toysList.Values))
-		{
-			item.isLocked = false;
-		}
-		game.Do("tap OnCloseButtonClicked", "tap OnStoreButtonClicked");
+		Billing.answersPaid = true;
+		game.Do("tap OnUnlockEverythingClicked", "wait 6", "tap OnStoreButtonClicked");
 		Assert.False(game.Top<StorePanel>().buyButton.isEnabled);
 		Assert.Equal("buyButtonGreyed", game.Top<StorePanel>().buyButton.GetComponent<UITexture>().mainTexture.name);
 	}
