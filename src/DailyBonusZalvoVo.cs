@@ -136,7 +136,10 @@ public class DailyBonusZalvoVo : MonoBehaviour {
 			
 			Invoke("PushCongratsPopup", 2);
 			
-			ScheduleDailyBonusNotification("Congratulations", "You have just unlocked " + itemsName[currentIndex] + " Play Pet Salon daily to unlock more Items", hoursSlots[currentIndex]);
+			// Announces the next item when its hours are up; after the last item there is none.
+			if(currentIndex + 1 < DBitemsCount){
+				ScheduleDailyBonusNotification("Congratulations", "You have just unlocked " + itemsName[currentIndex + 1] + " Play Pet Salon daily to unlock more Items", hoursSlots[currentIndex + 1]);
+			}
 			
 			
 			// Moves the stored index past the granted item so UnlockDailyBonusItems, run 4 s after

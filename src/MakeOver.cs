@@ -323,6 +323,8 @@ public class MakeOver : BasePanel
                 {
 					Singleton<GameManager>.Instance.dogHatCheck = false;
                     dogHat1.gameObject.SetActive(false);
+                    // Cleared, or NextButtonClicked would still read the hidden hat's name.
+                    dogHat1.mainTexture = null;
                     dogHats.gameObject.SetActive(true);
                     dogHats.mainTexture = Resources.Load("Cats/Hats/Hat" + ItemName) as Texture;
                     dogHats.MakePixelPerfect();
@@ -377,6 +379,8 @@ public class MakeOver : BasePanel
                 else
                 {
                     catBow1.gameObject.SetActive(false);
+                    // Cleared, or NextButtonClicked would still read the hidden bow's name.
+                    catBow1.mainTexture = null;
                     catBows.gameObject.SetActive(true);
                     catBows.mainTexture = Resources.Load("Cats/Bows/Bow" + ItemName) as Texture;
                     catBows.MakePixelPerfect();

@@ -20,14 +20,17 @@ public class SetRenderQueue: MonoBehaviour
 	} 
 	
 	/// <summary>
-	/// Each frame applies renderQueue to a copy of the shared material, so the shared material is
-	/// left unchanged.
+	/// Each frame applies renderQueue to one copy of the shared material, made on the first frame,
+	/// so the shared material is left unchanged.
 	/// </summary>
 	void Update() 
 	{ 
 		if (ren != null) 
 		{ 
-			mMat = new Material(ren.sharedMaterial); 
+			if (mMat == null) 
+			{ 
+				mMat = new Material(ren.sharedMaterial); 
+			} 
 			mMat.renderQueue = renderQueue; 
 			ren.material = mMat; 
 		} 

@@ -34,7 +34,7 @@ public class DailyBonusTests
 		game.Do("wait 5");
 		Assert.Equal(GameNavigationController.GameState.MainMenu, game.TopState);
 
-		Assert.Contains("UnityLocalNotification: #2231 in 86400 s: Congratulations: You have just unlocked Mitty", LaunchHoursLater(game, 25));
+		Assert.Contains("UnityLocalNotification: #2231 in 86400 s: Congratulations: You have just unlocked Juno", LaunchHoursLater(game, 25));
 		game.Do("wait 2.1");
 		Assert.Equal("Mitty", game.Top<CongratzPopup>().imageName.text);
 		Assert.True(game.Manager.characterList["2"].isLocked);
@@ -52,7 +52,7 @@ public class DailyBonusTests
 			item.isLocked = false;
 		}
 
-		LaunchHoursLater(game, 25);
+		Assert.DoesNotContain("UnityLocalNotification", LaunchHoursLater(game, 25));
 		game.Do("wait 4");
 		Assert.Equal("Toy 8", game.Top<CongratzPopup>().imageName.text);
 		Assert.False(game.Manager.toysList["8"].isLocked);

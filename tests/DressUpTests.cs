@@ -79,6 +79,11 @@ public class DressUpTests
 		Assert.Equal(pet == 0 ? 140 : 150, worn[3].transform.localPosition.x);
 		Assert.True(final.petPanels[pet].activeSelf);
 		Assert.True(EmitShineParticles.Instance.GetComponent<ParticleEmitter>().emit);
+		Renderer shine = EmitShineParticles.Instance.GetComponent<Renderer>();
+		Material drawn = shine.material;
+		game.Do("wait 0.1");
+		Assert.Same(drawn, shine.material);
+		Assert.Equal(3100, drawn.renderQueue);
 		Assert.Contains("Kidoz: interstitial shown", game.Output);
 	}
 
