@@ -5,10 +5,6 @@ public class CongratzPopup : BasePanel
     public UITexture imageHolder;
     public UILabel imageName;
 
-    public CongratzPopup()
-    {
-    }
-
     void Start()
     {
         imageName.text = InAppPurchases.Instance.itemToUnlockText;

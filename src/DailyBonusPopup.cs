@@ -3,10 +3,6 @@ using UnityEngine;
 public class DailyBonusPopup : BasePanel
 {
 
-    public DailyBonusPopup()
-    {
-    }
-
     void Start()
     {
 

@@ -50,10 +50,6 @@ public class FinalScreen : BasePanel
     public GameObject nextCharacterButton;
 
 
-    public FinalScreen()
-    {
-    }
-
     void Start()
     {
         GoogleAnalytics.LogScreenView("Final Screen");

@@ -8,10 +8,6 @@ public class GermKillingScreen : BasePanel
     public UITexture[] Furs;
     public GameObject progressBar;
 
-    public GermKillingScreen()
-    {
-    }
-
     private void Start()
     {
         // Kill counter is reset on every entry, since it lives in the shared GameManager.

@@ -6,10 +6,6 @@ public class MainMenuPanel : BasePanel
 
     public GameObject musicOn;
     public GameObject musicOff;
-    public MainMenuPanel()
-    {
-
-    }
     void Start()
     {
         GoogleAnalytics.LogScreenView("MainMenu Screen");
