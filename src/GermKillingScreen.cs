@@ -72,10 +72,10 @@ public class GermKillingScreen : BasePanel
         {
             // The same germ can be picked twice. Killed germs are removed from the list, so only
             // live ones respawn; an empty list would make germs[0] throw.
-            int randomFur = Random.Range(0, germs.Count);
-            germs[randomFur].GetComponent<TweenPosition>().ResetToBeginning();
-            germs[randomFur].GetComponent<TweenPosition>().PlayForward();
-            germs[randomFur].GetComponent<BoxCollider>().enabled = true;
+            int randomGerm = Random.Range(0, germs.Count);
+            germs[randomGerm].GetComponent<TweenPosition>().ResetToBeginning();
+            germs[randomGerm].GetComponent<TweenPosition>().PlayForward();
+            germs[randomGerm].GetComponent<BoxCollider>().enabled = true;
         }
     }
 
