@@ -53,9 +53,9 @@ public class RateScript : BasePanel
         Singleton<SoundManager>.Instance.PlayButtonSound();
         // The star count comes from the GameObject name, e.g. a star named "4" fills four stars. A
         // name that is not a number throws FormatException.
-        int num = int.Parse(star.gameObject.name);
-        Enable(num);
-        currentStars = num;
+        int starCount = int.Parse(star.gameObject.name);
+        Enable(starCount);
+        currentStars = starCount;
     }
 
     public void btnNotNow()
